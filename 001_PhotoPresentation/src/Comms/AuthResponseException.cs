@@ -1,0 +1,14 @@
+using Common.Models;
+
+namespace PhotoPresentation.Comms;
+
+public class AuthResponseException : ErrorResponseException
+{
+    public AuthResponseException()
+    {
+        
+    }
+    public AuthResponseException(ErrorResponseData r):base(r)
+    {
+    }
+}

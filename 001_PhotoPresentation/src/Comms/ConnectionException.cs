@@ -1,0 +1,11 @@
+using System;
+
+namespace PhotoPresentation.Comms
+{
+    public class ConnectionException : Exception
+    {
+        public ConnectionException(string msg) : base(msg)
+        {
+        }
+    }
+}

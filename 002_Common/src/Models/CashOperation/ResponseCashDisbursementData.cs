@@ -1,0 +1,22 @@
+namespace Common.Models.CashOperation
+{
+    /// <summary>
+    /// Disbursement response data
+    /// </summary>
+    public class ResponseCashDisbursementData : ResponseData
+    {
+        /// <summary>
+        /// Key is the Id. Customer and CompanyData are included for printing the document.
+        /// </summary>
+        public override string Key => Id.ToString();
+        public long Id { get; set; }
+        public string Number { get; set; }
+        public CustomerResponseData Customer { get; set; }
+        public string PersonName { get; set; }
+        public DateTime Date { get; set; }
+        public decimal Amount { get; set; }
+        public PaymentMethods PaymentMethod { get; set; }
+        public string Description { get; set; }
+        public CompanyData CompanyData { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Common.Models;
+
+public class SuccessResponse : ResponseData
+{
+    public override string Key => "SUCCESS";
+}

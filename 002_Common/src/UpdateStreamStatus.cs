@@ -1,0 +1,11 @@
+namespace Common
+{
+    /// <summary>
+    /// default(UpdateStreamStatus) is Add.
+    /// </summary>
+    public enum UpdateStreamStatus
+    {
+        Add = 0,
+        Remove = 1
+    }
+}
