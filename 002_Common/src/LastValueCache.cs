@@ -4,15 +4,6 @@ using System.Collections.Generic;
 
 namespace Common;
 
-public interface ILastValueCache
-{
-    IEnumerable<string> AllKeys(string topic);
-    bool TryGet(string topic, string key, out object data);
-    void AddOrUpdateOrRemove(string topic, string key, object data);
-    void Clear(string topic);
-    void Remove(string topic, string key);
-}
-
 public class DefaultLastValueCache<TValue> : ILastValueCache
 {
     readonly Dictionary<string, ConcurrentDictionary<string, TValue>> _cache = new();

@@ -26,6 +26,11 @@ public static class NetMqMessageExtensions
         body = message.Pop().ToByteArray(returnNullForEmptyFrame: false);
     }
 
+    public static byte[] ToByteArray(this NetMQFrame frame, bool returnNullForEmptyFrame)
+    {
+        return returnNullForEmptyFrame && frame.IsEmpty ? null : frame.ToByteArray();
+    }
+
     public static NetMQMessage CreateMessage(string topic, byte[] data)
     {
         var ret = new NetMQMessage(4);

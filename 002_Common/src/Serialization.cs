@@ -6,13 +6,6 @@ using Hyperion;
 
 namespace Common;
 
-public interface ISerializer
-{
-    byte[] Serialize(object value);
-    object Deserialize(byte[] bytes);
-}
-
-
 public class WireSerializer : ISerializer
 {
     private readonly Serializer _serializer = new Serializer(new SerializerOptions());

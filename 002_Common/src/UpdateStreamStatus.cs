@@ -6,6 +6,7 @@ namespace Common
     public enum UpdateStreamStatus
     {
         Add = 0,
-        Remove = 1
+        Remove = 1,
+        RefreshRequired = 2
     }
 }

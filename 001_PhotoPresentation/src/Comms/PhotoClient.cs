@@ -117,7 +117,13 @@ namespace PhotoPresentation.Comms
             return (IList<T>) items;
         }
 
-        private void Execute(Request.Request request)
+        private T Execute<T>(Request.Request request) where T : ResponseData
+        {
+            var frame = Execute(request);
+            return frame == null ? null : m_serializer.Deserialize(frame.Buffer) as T;
+        }
+
+        private NetMQFrame Execute(Request.Request request)
         {
             _socket.SendMultipartMessage(request.CreateMessage());
             var rcvMessage = new NetMQMessage();
@@ -167,9 +173,9 @@ namespace PhotoPresentation.Comms
             }
             if (rcvMessage.FrameCount < 1)
             {
-                return;
+                return null;
             }
-            frame = rcvMessage.Pop();
+            return rcvMessage.Pop();
         }
         
         IList createList(Type myType)
@@ -185,7 +191,7 @@ namespace PhotoPresentation.Comms
                 var request = new Request.Request();
                 request.AddParam(username);
                 request.AddParam(password);
-                request.SetTopic(Topics.Login);
+                request.SetTopic(Topics.AuthorizeDisplay);
                 var response = await ExecuteAsync<Common.Auth.TokenAparatResponse>(request);
                 return response;
             }
@@ -208,7 +214,7 @@ namespace PhotoPresentation.Comms
         {
             var request = new Request.Request();
             request.AddParam(ObjectCoverterToBytes.ObjectToByteArray(searchRequest));
-            request.SetTopic(Topics.GetDisplayPhotoSessions);
+            request.SetTopic(Topics.DisplayPhotoSessions);
             request.SetToken(token);
             var response = await ExecuteAsync<SearchListResponseData<AvailablePhotoSession>>(request);
             return response;

@@ -105,7 +105,7 @@ namespace PhotoPresentation.Services
         var key = typeConfig.KeyExtractor.Extract(obj);
         m_logger.Debug($"HandleUpdate: Type: {typeConfig}, Key: {key}, obiekt: {obj}");
 
-        if (topic == Topics.NewPhotoSessionsChanged.ToString())
+        if (topic == Topics.NewPhotoSessions.ToString())
         {
           var photoSession = obj as NewPhotoSessionsChanged;
           if (photoSession != null)

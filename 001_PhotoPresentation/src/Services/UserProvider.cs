@@ -2,7 +2,6 @@ using Common.Auth;
 using log4net;
 using PhotoPresentation.Comms;
 using PhotoPresentation.Comms.Transport;
-using PhotoPresentation.MsgConverter;
 using PhotoPresentation.Utils;
 using System;
 using System.Reactive.Linq;

@@ -65,6 +65,7 @@ namespace PhotoPresentation.ViewModels
     {
       try
       {
+        await m_availablePhotoSession.Logout();
         m_imageChangesRequired?.Dispose();
         m_availablePhotoSession?.Dispose();
       }
@@ -85,7 +86,7 @@ namespace PhotoPresentation.ViewModels
           await m_userProvider.Login(App.Configuration.ApiSettings.UserName, App.Configuration.ApiSettings.Password);
           topics = new Dictionary<string, Type>
           {
-            { Topics.NewPhotoSessionsChanged.ToString(), typeof(NewPhotoSessionsChanged) },
+            { Topics.NewPhotoSessions.ToString(), typeof(NewPhotoSessionsChanged) },
           };
           if (!String.IsNullOrEmpty(m_userProvider.UserInfo?.Token)) break;
           await Task.Delay(5000);
@@ -150,7 +151,7 @@ namespace PhotoPresentation.ViewModels
           Date = DateTime.Now.AddSeconds(-1 * App.Configuration.DeleayDisplaySeconds),
           Page = App.Configuration.StartPage,
           PageSize = App.Configuration.DisplayCountPhotos,
-          PhotoSize = Common.Models.Photo.PhotoSize.Thumb,
+          PhotoSize = Common.Models.Photo.PhotoSize.Small,
           DeviceIds = App.Configuration.DisplayIds
         });
 

@@ -5,7 +5,7 @@ namespace PhotoPresentation.Comms.Transport
         public LoginStatus LoginStatus { get; private set; }
         public string Message { get; private set; }
 
-        public LoginInfo(LoginStatus loginStatus, string message)
+        public LoginInfo(LoginStatus loginStatus, string message = null)
         {
             Message = message;
             LoginStatus = loginStatus;

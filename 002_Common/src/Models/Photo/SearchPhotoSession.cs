@@ -1,4 +1,3 @@
-using Common.Models.Device;
 using Common.Models.List;
 
 namespace Common.Models.Photo

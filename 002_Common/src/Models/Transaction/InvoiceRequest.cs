@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Common.Models.Sale;
 
 namespace Common.Models.Transaction;
 

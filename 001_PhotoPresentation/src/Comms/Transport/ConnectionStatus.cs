@@ -1,0 +1,9 @@
+namespace PhotoPresentation.Comms.Transport
+{
+    public enum ConnectionStatus
+    {
+        Connecting,
+        Connected,
+        Closed
+    }
+}

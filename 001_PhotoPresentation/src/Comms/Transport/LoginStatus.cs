@@ -1,0 +1,11 @@
+namespace PhotoPresentation.Comms.Transport
+{
+    public enum LoginStatus
+    {
+        Idle,
+        InProgress,
+        Success,
+        Invalid,
+        Error
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using Common;
+
+namespace PhotoPresentation.Repositories
+{
+  public interface IPhotoSessionAvailableRepository
+  {
+    IObservable<NewPhotoSessionsChanged> GetUpdatePhotosRequiredStream();
+  }
+}
