@@ -36,7 +36,8 @@ namespace PhotoPresentation.Services
 
     Subject<ConnectionInfo> m_subject = new ();
 
-    Subject<NewPhotoSessionsChanged> m_photoSessionSubject = new ();
+    // Replays the last notice: the refresh pushed on connect may come before the grid subscribes.
+    ReplaySubject<NewPhotoSessionsChanged> m_photoSessionSubject = new (1);
     Subject<ProductCatalog> m_productCatalogSubject = new();
     private string m_server;
     private string m_token;
