@@ -40,7 +40,6 @@ public class ReliableClient : IDisposable
 
         m_timeoutTimer.Elapsed += (_, _) => Guard(Reconnect);
         m_reconnectTimer.Elapsed += (_, _) => Guard(Connect);
-        m_reconnectTimer.Enable = false;
         m_poller.Add(m_timeoutTimer);
         m_poller.Add(m_reconnectTimer);
         Connect();
