@@ -38,6 +38,11 @@ public class DefaultLastValueCache<TValue> : ILastValueCache
 
     public void AddOrUpdateOrRemove(string topic, string key, object data)
     {
+        if (data == null)
+        {
+            Remove(topic, key);
+            return;
+        }
         if (_cache.TryGetValue(topic, out var dic))
         {
             var tData = (TValue)data;

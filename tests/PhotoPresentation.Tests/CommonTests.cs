@@ -18,6 +18,8 @@ public class CommonTests
         Assert.False(CustomValidators.NipValidator("5260250275"));
         Assert.True(CustomValidators.NipValidator(""));
         Assert.True(CustomValidators.PESELValidator("44051401359"));
+        Assert.True(CustomValidators.PESELValidator("02231500007"));
+        Assert.False(CustomValidators.PESELValidator("02331500000"));
         Assert.False(CustomValidators.PESELValidator("44051401358"));
         Assert.True(CustomValidators.PESELValidator(" "));
         Assert.True(CustomValidators.IbanValidator("PL61109010140000071219812874"));
@@ -72,11 +74,14 @@ public class CommonTests
         Assert.Equal("b", value);
         Assert.False(cache.TryGet("other", "1", out _));
 
+        cache.AddOrUpdateOrRemove("t", "3", "d");
+        cache.AddOrUpdateOrRemove("t", "3", null);
+        Assert.False(cache.TryGet("t", "3", out _));
         cache.Remove("t", "1");
         Assert.Equal(new[] { "2" }, cache.AllKeys("t"));
         cache.Clear("t");
         Assert.Empty(cache.AllKeys("t"));
-        Assert.Equal(new[] { "t/1=a", "t/1=b", "t/2=c", "t/1=b" }, updates);
+        Assert.Equal(new[] { "t/1=a", "t/1=b", "t/2=c", "t/3=d", "t/3=d", "t/1=b" }, updates);
     }
 
     [Fact]

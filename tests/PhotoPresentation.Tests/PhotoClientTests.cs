@@ -46,4 +46,33 @@ public class PhotoClientTests
 
         await Assert.ThrowsAsync<ConnectionException>(() => client.Logout("token"));
     }
+
+    [Fact]
+    public async Task LateAnswerToTimedOutRequest_DoesNotAnswerTheNextOne()
+    {
+        using var router = new RouterSocket();
+        var port = router.BindRandomPort("tcp://127.0.0.1");
+        var serializer = new WireSerializer();
+        var answers = Task.Run(() =>
+        {
+            var logout = router.ReceiveMultipartMessage();
+            var login = router.ReceiveMultipartMessage();
+            foreach (var (request, data) in new (NetMQMessage, object)[] { (logout, new LogoutResponseData { Success = true }), (login, new Common.Auth.TokenAparatResponse { IsSuccess = true, Token = "t" }) })
+            {
+                var response = new NetMQMessage();
+                response.Append(request.First);
+                response.Append(serializer.Serialize(200));
+                response.Append(serializer.Serialize(data));
+                router.SendMultipartMessage(response);
+            }
+        });
+        using var client = new PhotoClient(TimeSpan.FromMilliseconds(500), $"tcp://127.0.0.1:{port}");
+        client.Connect();
+
+        await Assert.ThrowsAsync<ConnectionException>(() => client.Logout("token"));
+        var login = await client.Login("ekran1", "tajne");
+        await answers;
+
+        Assert.Equal("t", login?.Token);
+    }
 }

@@ -21,6 +21,7 @@ namespace PhotoPresentation.Comms
         private DealerSocket _socket;
         private readonly TimeSpan _timeout;
         WireSerializer m_serializer = new WireSerializer();
+        private readonly object m_socketLock = new object();
 
         public PhotoClient(TimeSpan timeout, string address)
         {
@@ -37,17 +38,17 @@ namespace PhotoPresentation.Comms
 
         private async Task<IList<T>> ExecuteListAsync<T>(Request.Request request)  where T : ResponseData
         {
-            return await Task.Run(() => ExecuteList<T>(request));
+            return await Task.Run(() => { lock (m_socketLock) return ExecuteList<T>(request); });
         }
 
         private async Task<T> ExecuteAsync<T>(Request.Request request) where T : ResponseData
         {
-            return await Task.Run(() => Execute<T>(request));
+            return await Task.Run(() => { lock (m_socketLock) return Execute<T>(request); });
         }
 
         private Task ExecuteAsync(Request.Request request)
         {
-            return Task.Run(() => Execute(request));
+            return Task.Run(() => { lock (m_socketLock) Execute(request); });
         }
 
         private IList<T> ExecuteList<T>(Request.Request request) where T : ResponseData
@@ -56,6 +57,9 @@ namespace PhotoPresentation.Comms
             var rcvMessage = new NetMQMessage();
             if (!_socket.TryReceiveMultipartMessage(_timeout, ref rcvMessage))
             {
+                // A late answer would be read as the next request's: a new socket, with a new identity, drops it.
+                _socket.Dispose();
+                Connect();
                 throw new ConnectionException("Brak odpowiedzi z serwera.");
             }
             if (rcvMessage.FrameCount < 1)
@@ -129,6 +133,9 @@ namespace PhotoPresentation.Comms
             var rcvMessage = new NetMQMessage();
             if (!_socket.TryReceiveMultipartMessage(_timeout, ref rcvMessage))
             {
+                // A late answer would be read as the next request's: a new socket, with a new identity, drops it.
+                _socket.Dispose();
+                Connect();
                 throw new ConnectionException("Brak odpowiedzi z serwera.");
             }
             if (rcvMessage.FrameCount < 1)

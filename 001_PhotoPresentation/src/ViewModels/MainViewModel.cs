@@ -110,6 +110,9 @@ namespace PhotoPresentation.ViewModels
       {
         m_logger.Error("Problem z dostępem do serwera.", ex);
         ErrorMessage = "Problem z dostępem do serwera.";
+        IsError = true;
+        OnPropertyChanged(nameof(ErrorMessage));
+        OnPropertyChanged(nameof(IsError));
       }
     }
 

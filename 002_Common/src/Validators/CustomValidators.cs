@@ -57,6 +57,10 @@ public static class CustomValidators
             //ewentulana filtracja znakow biorac pod uwage to ze PESEL sklada sie tylko z liczb
             foreach (char z in szPesel)
             {
+                if (z > byte.MaxValue)
+                {
+                    return false;
+                }
                 Convert.ToByte(z);
                 if (Array.IndexOf(ucaNumery, Convert.ToByte(z)) == -1)
                 {
@@ -88,25 +92,25 @@ public static class CustomValidators
                 else if (szPesel[2] == '2' || szPesel[2] == '3')
                 {
                     iRok = 2000;
-                    iMiesiac = ((Convert.ToInt32(szPesel[2].ToString()) - 20) * 10) +
+                    iMiesiac = ((Convert.ToInt32(szPesel[2].ToString()) - 2) * 10) +
                                Convert.ToInt32(szPesel[3].ToString());
                 }
                 else if (szPesel[2] == '4' || szPesel[2] == '5')
                 {
                     iRok = 2100;
-                    iMiesiac = ((Convert.ToInt32(szPesel[2].ToString()) - 40) * 10) +
+                    iMiesiac = ((Convert.ToInt32(szPesel[2].ToString()) - 4) * 10) +
                                Convert.ToInt32(szPesel[3].ToString());
                 }
                 else if (szPesel[2] == '6' || szPesel[2] == '7')
                 {
                     iRok = 2200;
-                    iMiesiac = ((Convert.ToInt32(szPesel[2].ToString()) - 60) * 10) +
+                    iMiesiac = ((Convert.ToInt32(szPesel[2].ToString()) - 6) * 10) +
                                Convert.ToInt32(szPesel[3].ToString());
                 }
                 else if (szPesel[2] == '8' || szPesel[2] == '9')
                 {
                     iRok = 1800;
-                    iMiesiac = ((Convert.ToInt32(szPesel[2].ToString()) - 80) * 10) +
+                    iMiesiac = ((Convert.ToInt32(szPesel[2].ToString()) - 8) * 10) +
                                Convert.ToInt32(szPesel[3].ToString());
                 }
 
