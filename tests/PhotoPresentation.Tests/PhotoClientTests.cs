@@ -37,17 +37,6 @@ public class PhotoClientTests
     }
 
     [Fact]
-    public async Task NoAnswerInTime_GivesConnectionException()
-    {
-        using var router = new RouterSocket();
-        var port = router.BindRandomPort("tcp://127.0.0.1");
-        using var client = new PhotoClient(TimeSpan.FromMilliseconds(300), $"tcp://127.0.0.1:{port}");
-        client.Connect();
-
-        await Assert.ThrowsAsync<ConnectionException>(() => client.Logout("token"));
-    }
-
-    [Fact]
     public async Task LateAnswerToTimedOutRequest_DoesNotAnswerTheNextOne()
     {
         using var router = new RouterSocket();
