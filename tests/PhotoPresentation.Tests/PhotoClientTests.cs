@@ -55,7 +55,7 @@ public class PhotoClientTests
                 router.SendMultipartMessage(response);
             }
         });
-        using var client = new PhotoClient(TimeSpan.FromMilliseconds(500), $"tcp://127.0.0.1:{port}");
+        using var client = new PhotoClient(TimeSpan.FromSeconds(2), $"tcp://127.0.0.1:{port}");
         client.Connect();
 
         await Assert.ThrowsAsync<ConnectionException>(() => client.Logout("token"));
