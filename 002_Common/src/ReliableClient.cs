@@ -4,9 +4,10 @@ using NetMQ.Sockets;
 namespace Common;
 
 /// <summary>
-/// Subscriber connection to the server's notices. It counts as connected once the welcome message
-/// arrives; when nothing (not even a heartbeat) arrives for StreamingProtocol.Timeout, it drops the
-/// socket and after ReconnectInterval connects to the next address of the list, round robin.
+/// Subscriber connection to the server's notices, opened by the first Subscribe. It counts as
+/// connected once the welcome message arrives; when nothing (not even a heartbeat) arrives for
+/// StreamingProtocol.Timeout, it drops the socket and after ReconnectInterval connects to the next
+/// address of the list, round robin.
 /// </summary>
 public class ReliableClient : IDisposable
 {
@@ -32,6 +33,7 @@ public class ReliableClient : IDisposable
     {
         m_token = token;
         m_addresses = addresses.ToArray();
+        SubscriberAddress = m_addresses[0];
         m_handleUpdate = handleUpdate;
         m_onError = onError;
         m_onConnected = onConnected;
@@ -42,7 +44,8 @@ public class ReliableClient : IDisposable
         m_reconnectTimer.Elapsed += (_, _) => Guard(Connect);
         m_poller.Add(m_timeoutTimer);
         m_poller.Add(m_reconnectTimer);
-        Connect();
+        m_timeoutTimer.Enable = false;
+        m_reconnectTimer.Enable = false;
         m_poller.RunAsync(nameof(ReliableClient), true);
     }
 
@@ -53,14 +56,22 @@ public class ReliableClient : IDisposable
     }
 
     /// <summary>
-    /// The topic is kept and subscribed again after every reconnect.
+    /// The topic is kept and subscribed again after every reconnect. The first topic connects: by
+    /// then the owner holds this instance, so the callbacks that the welcome starts can use it.
     /// </summary>
     public void Subscribe(string topic)
     {
         m_poller.Run(() =>
         {
             m_topics.Add(topic);
-            m_subscriber?.Subscribe(topic);
+            if (m_subscriber == null && !m_reconnectTimer.Enable)
+            {
+                Connect();
+            }
+            else
+            {
+                m_subscriber?.Subscribe(topic);
+            }
         });
     }
 

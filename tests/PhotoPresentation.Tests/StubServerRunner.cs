@@ -39,8 +39,21 @@ public sealed class StubServerRunner : IDisposable
 
     public void Start()
     {
-        m_server = new StubServer(Settings, m_folder, _ => { });
-        m_server.Start();
+        // The last test's server closes its sockets in the background: its ports may be taken a moment longer.
+        for (var attempt = 1; ; attempt++)
+        {
+            m_server = new StubServer(Settings, m_folder, _ => { });
+            try
+            {
+                m_server.Start();
+                return;
+            }
+            catch (NetMQ.AddressAlreadyInUseException) when (attempt < 50)
+            {
+                m_server.Dispose();
+                Thread.Sleep(100);
+            }
+        }
     }
 
     public void Stop()
