@@ -75,7 +75,7 @@ namespace PhotoPresentation.Comms
            
             if (status != (int)Common.Errors.Success)
             {
-                if (status == 403)
+                if (status == (int)Errors.Unauthorized)
                 {
                     if (rcvMessage.FrameCount == 0)
                     {
@@ -151,7 +151,7 @@ namespace PhotoPresentation.Comms
 
             if (status != (int)Errors.Success)
             {
-                if (status == 403)
+                if (status == (int)Errors.Unauthorized)
                 {
                     if (rcvMessage.FrameCount == 0)
                     {

@@ -53,10 +53,9 @@ namespace PhotoPresentation.Services
       m_server = server.First();
       m_subject.OnNext(new ConnectionInfo(ConnectionStatus.Connecting, server.First()));
 
-      // Notices come from port 5263; request calls use 5264, reached by swapping the port text in
-      // the subscriber address.
-      var publisherPort = 5263;
-      _client = ReliableClient.CreateInstance(token, server.Select(x => $"{x}:{publisherPort}"), HandleUpdate, (x, m)  => {
+      // Notices come from StreamingProtocol.Port; request calls use SnapshotProtocol.Port, reached
+      // by swapping the port text in the subscriber address.
+      _client = ReliableClient.CreateInstance(token, server.Select(x => $"{x}:{StreamingProtocol.Port}"), HandleUpdate, (x, m)  => {
         m_logger.Fatal($"Problem z połączeniem. Połączenie zamknięte. Komunikat: {m}", x);
         m_subject.OnNext(new ConnectionInfo(ConnectionStatus.Closed, _client.SubscriberAddress));
       }, GetSnapshots, 
@@ -144,8 +143,8 @@ namespace PhotoPresentation.Services
     public async Task<LogoutResponseData> Logout()
     {
       m_logger.Info($"Enter to Logout. ");
-      // Replace swaps every occurrence of 5263 in the address, including inside the host part.
-      var adr = _client.SubscriberAddress.Replace(5263.ToString(), 5264.ToString());
+      // Replace swaps every occurrence of the port text, including inside the host part.
+      var adr = _client.SubscriberAddress.Replace(StreamingProtocol.Port.ToString(), SnapshotProtocol.Port.ToString());
       var client = new PhotoClient(TimeSpan.FromSeconds(30), adr);
       using (client)
       {
@@ -208,7 +207,7 @@ namespace PhotoPresentation.Services
     public async Task< SearchListResponseData< AvailablePhotoSession> > DisplayPhotoSessions( DisplayPhotoSession request)
     {
       m_logger.InfoFormat("Enter to SearchPhotoSessions....");
-      var adr = _client.SubscriberAddress.Replace(5263.ToString(), 5264.ToString());
+      var adr = _client.SubscriberAddress.Replace(StreamingProtocol.Port.ToString(), SnapshotProtocol.Port.ToString());
       var client = new PhotoClient(TimeSpan.FromSeconds(30), adr);
       using (client)
       {

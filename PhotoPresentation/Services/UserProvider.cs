@@ -1,3 +1,4 @@
+using Common;
 using Common.Auth;
 using log4net;
 using PhotoPresentation.Comms;
@@ -40,8 +41,8 @@ namespace PhotoPresentation.Services
       }
       m_subject.OnNext(new LoginInfo(LoginStatus.InProgress, "Trwa logowanie..."));
 
-      // Login goes to the request port 5264 with a 10 second timeout.
-      var client = new PhotoClient(TimeSpan.FromSeconds(10), string.Format("{0}:{1}", m_address, 5264));
+      // Login goes to the request port with a 10 second timeout.
+      var client = new PhotoClient(TimeSpan.FromSeconds(10), string.Format("{0}:{1}", m_address, SnapshotProtocol.Port));
 
       using (client)
       {
@@ -101,7 +102,7 @@ namespace PhotoPresentation.Services
     {
       get
       {
-        return string.Format( "{0}:{1}", m_address, 5264);
+        return string.Format( "{0}:{1}", m_address, SnapshotProtocol.Port);
       }
     }
   }
