@@ -54,9 +54,9 @@ public class DefaultLastValueCache<TValue> : ILastValueCache
 
     public void Clear(string topic)
     {
-        if (_cache.TryGetValue(topic, out var _dic))
+        if (_cache.TryGetValue(topic, out var dic))
         {
-            _dic.Clear();
+            dic.Clear();
         }
     }
 
@@ -65,8 +65,7 @@ public class DefaultLastValueCache<TValue> : ILastValueCache
         if (_cache.TryGetValue(topic, out var dic))
         {
             dic.TryRemove(key, out var removedValue);
-            var data = removedValue;
-            _postUpdateAction?.Invoke(topic, key, data);
+            _postUpdateAction?.Invoke(topic, key, removedValue);
         }
     }
 }

@@ -73,7 +73,7 @@ namespace PhotoPresentation.Comms
                 throw new InvalidResponseException("Brak status w pierwszej ramce lub jest nieprawidlowy.");
             }
            
-            if (status != (int)Common.Errors.Success)
+            if (status != (int)Errors.Success)
             {
                 if (status == (int)Errors.Unauthorized)
                 {
@@ -110,7 +110,6 @@ namespace PhotoPresentation.Comms
                 return null;
             }
 
-            var desSrhData = typeof(T).GetType();
             var items = createList(typeof(T));
             foreach (var frm in rcvMessage)
             {
@@ -199,7 +198,7 @@ namespace PhotoPresentation.Comms
                 request.AddParam(username);
                 request.AddParam(password);
                 request.SetTopic(Topics.AuthorizeDisplay);
-                var response = await ExecuteAsync<Common.Auth.TokenAparatResponse>(request);
+                var response = await ExecuteAsync<TokenAparatResponse>(request);
                 return response;
             }
             catch (Exception exc)

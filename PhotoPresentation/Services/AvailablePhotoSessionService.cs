@@ -74,8 +74,7 @@ namespace PhotoPresentation.Services
         _client.Subscribe($"{item}|{token}");
       }
 
-      var apc = new AvailablePhotoClient(this);
-      PhotoSessionAvailableRepository = new PhotoAvailableRepository(apc);
+      PhotoSessionAvailableRepository = new PhotoAvailableRepository(new AvailablePhotoClient(this));
     }
 
     public void PublishChange(NewPhotoSessionsChanged photo)
