@@ -9,18 +9,18 @@ namespace PhotoPresentation.Comms
 {
     public class AvailablePhotoClient : IAvailablePhotoClient
     {
-        private IAvailablePhotoSessionService m_client;
+        private IAvailablePhotoSessionService m_availablePhotoSession;
 
-        public AvailablePhotoClient(IAvailablePhotoSessionService client)
+        public AvailablePhotoClient(IAvailablePhotoSessionService availablePhotoSession)
         {
-            m_client = client;
+            m_availablePhotoSession = availablePhotoSession;
         }
 
         public IObservable<NewPhotoSessionsChanged> GetUpdatePhotosRequiredStream()
         {
             return Observable.Create((IObserver<NewPhotoSessionsChanged> observer) =>
             {
-                var underlyingSub = m_client
+                var underlyingSub = m_availablePhotoSession
                     .GetUpdatePhotosRequiredStream()
                     .Subscribe(observer);
 

@@ -9,11 +9,11 @@ namespace PhotoPresentation.Repositories
 {
   internal class PhotoAvailableRepository : IPhotoSessionAvailableRepository
   {
-    private readonly IAvailablePhotoClient tickerClient;
+    private readonly IAvailablePhotoClient availablePhotoClient;
     
-    public PhotoAvailableRepository(IAvailablePhotoClient tickerClient)
+    public PhotoAvailableRepository(IAvailablePhotoClient availablePhotoClient)
     {
-      this.tickerClient = tickerClient;
+      this.availablePhotoClient = availablePhotoClient;
     }
 
     public IObservable<NewPhotoSessionsChanged> GetUpdatePhotosRequiredStream()
@@ -21,7 +21,7 @@ namespace PhotoPresentation.Repositories
       // Defer gets a fresh stream for each subscription; an error ends it quietly and Repeat
       // subscribes again, so observers never see OnError. Publish with RefCount shares a single
       // upstream subscription.
-      return Observable.Defer(() => tickerClient.GetUpdatePhotosRequiredStream()).Catch<NewPhotoSessionsChanged, Exception>(e => Observable.Empty<NewPhotoSessionsChanged>()).Repeat().Publish().RefCount();
+      return Observable.Defer(() => availablePhotoClient.GetUpdatePhotosRequiredStream()).Catch<NewPhotoSessionsChanged, Exception>(e => Observable.Empty<NewPhotoSessionsChanged>()).Repeat().Publish().RefCount();
     }
   }
 }

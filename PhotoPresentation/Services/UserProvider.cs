@@ -49,11 +49,11 @@ namespace PhotoPresentation.Services
         client.Connect();
         try
         {
-          var request_data = await client.Login(username, password);
-          if (!request_data.IsSuccess)
+          var response = await client.Login(username, password);
+          if (!response.IsSuccess)
           {
             UserInfo = null;
-            m_subject.OnNext(new LoginInfo(LoginStatus.Invalid, request_data.Message));
+            m_subject.OnNext(new LoginInfo(LoginStatus.Invalid, response.Message));
             return;
           }
 
@@ -61,10 +61,10 @@ namespace PhotoPresentation.Services
           // Every successful login is stored as a device user.
           UserInfo = new DeviceUserInfo
           {
-            Token = request_data.Token,
-            DeviceId = request_data.DeviceId,
-            Fullname = request_data.Fullname,
-            Username = request_data.Username,
+            Token = response.Token,
+            DeviceId = response.DeviceId,
+            Fullname = response.Fullname,
+            Username = response.Username,
           };
 
           m_subject.OnNext(new LoginInfo(LoginStatus.Success));
