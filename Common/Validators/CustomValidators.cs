@@ -61,7 +61,6 @@ public static class CustomValidators
                 {
                     return false;
                 }
-                Convert.ToByte(z);
                 if (Array.IndexOf(ucaNumery, Convert.ToByte(z)) == -1)
                 {
                     return false;
@@ -151,7 +150,6 @@ public static class CustomValidators
         input = input.Replace("PL", "2521");
 
         int a = input.Length;
-        var length = a;
         int listSum = 0;
 
         int[] arrConvert = new int[a];
@@ -167,8 +165,6 @@ public static class CustomValidators
             }
             coefficients[i] = (10 * coefficients[i + 1]) % 97;
         }
-
-        a = length;
 
         for (int i = 0; i < a; i++)
         {
