@@ -14,7 +14,6 @@ namespace PhotoPresentation.IOC
                 new UserProvider(App.Configuration.ApiSettings.Address));
             collection.AddSingleton<IConcurrencyService, ConcurrencyService>();
             collection.AddTransient<ConnectivityStatusViewModel>();
-            collection.AddTransient<ConnectivityStatusViewModel>();
         }
     }
 }

@@ -1,6 +1,7 @@
 using CommunityToolkit.Mvvm.Input;
 using Common;
 using Common.Models;
+using Common.Models.Photo;
 using log4net;
 using PhotoPresentation.Comms.Transport;
 using PhotoPresentation.Services;
@@ -149,12 +150,12 @@ namespace PhotoPresentation.ViewModels
 
       try
       {
-        var displayPhotoSessionTask = m_availablePhotoSession.DisplayPhotoSessions(new Common.Models.Photo.DisplayPhotoSession
+        var displayPhotoSessionTask = m_availablePhotoSession.DisplayPhotoSessions(new DisplayPhotoSession
         {
           Date = DateTime.Now.AddSeconds(-1 * App.Configuration.DeleayDisplaySeconds),
           Page = App.Configuration.StartPage,
           PageSize = App.Configuration.DisplayCountPhotos,
-          PhotoSize = Common.Models.Photo.PhotoSize.Small,
+          PhotoSize = PhotoSize.Small,
           DeviceIds = App.Configuration.DisplayIds
         });
 
