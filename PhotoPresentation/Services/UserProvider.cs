@@ -42,7 +42,7 @@ namespace PhotoPresentation.Services
       m_subject.OnNext(new LoginInfo(LoginStatus.InProgress, "Trwa logowanie..."));
 
       // Login goes to the request port with a 10 second timeout.
-      var client = new PhotoClient(TimeSpan.FromSeconds(10), string.Format("{0}:{1}", m_address, SnapshotProtocol.Port));
+      var client = new PhotoClient(TimeSpan.FromSeconds(10), Address);
 
       using (client)
       {
